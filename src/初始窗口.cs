@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -52,7 +53,7 @@ namespace 蓝泡电竞加速器云安装程序
                 本地路径和卸载程序文件名 = 路径标签.Text + "uninst.exe";
                 创建的桌面快捷方式名称 = "蓝泡电竞加速器";
                 主程序文件名 = "calvodex.exe";
-                软件压缩包下载URL = "https://download.example/app/package.zip";
+                软件压缩包下载URL = ConfigurationManager.AppSettings["软件压缩包下载URL"] ?? "https://download.example/app/package.zip";
                 软件使用协议URL = "https://www.agreement.example/terms.html";
 
             }
@@ -66,7 +67,7 @@ namespace 蓝泡电竞加速器云安装程序
             本地路径和卸载程序文件名 = 路径标签.Text + "uninst.exe";
             创建的桌面快捷方式名称 = "蓝泡电竞加速器";
             主程序文件名 = "calvodex.exe";
-            软件压缩包下载URL = "https://download.example/app/package.zip";
+            软件压缩包下载URL = ConfigurationManager.AppSettings["软件压缩包下载URL"] ?? "https://download.example/app/package.zip";
             软件使用协议URL = "https://www.agreement.example/terms.html";
         }
 
