@@ -1,6 +1,11 @@
 using System;
+using System.Configuration;
 using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -47,6 +52,65 @@ namespace 蓝泡电竞加速器云安装程序.Tests
                 }
             };
             timer.Start();
+        }
+
+        private static int requests;
+        private static byte[] package = Package();
+
+        // A download server of the test's own, on 127.0.0.1 where the tests' App.config points the download,
+        // serving the package and counting the requests it answers.
+        static 初始窗口Tests()
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add(ConfigurationManager.AppSettings["软件压缩包下载URL"].Replace("app/package.zip", ""));
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    var context = listener.GetContext();
+                    Interlocked.Increment(ref requests);
+                    context.Response.ContentLength64 = package.Length;
+                    if (context.Request.HttpMethod != "HEAD")
+                    {
+                        context.Response.OutputStream.Write(package, 0, package.Length);
+                    }
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        // The package: the calvodex.exe stand-in built beside the tests, and an uninst.exe placeholder.
+        private static byte[] Package()
+        {
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create))
+            {
+                archive.CreateEntryFromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "calvodex.exe"), "calvodex.exe");
+                archive.CreateEntry("uninst.exe");
+            }
+            return zip.ToArray();
+        }
+
+        // A window ready to install into a new temporary folder, as 浏览 leaves it.
+        private static 初始窗口 ReadyToInstall(out string folder)
+        {
+            var form = Shown();
+            folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Get<Label>(form, "路径标签").Text = folder + @"\蓝泡电竞加速器\";
+            Call(form, "刷新全部变量信息");
+            folder = Path.Combine(folder, "蓝泡电竞加速器");
+            return form;
+        }
+
+        private static 初始窗口 Installed(out string folder)
+        {
+            var form = ReadyToInstall(out folder);
+            Raise(Get<PictureBox>(form, "图片选择框"), "OnClick");
+            Raise(Get<Button>(form, "极速安装按钮"), "OnClick");
+            PumpUntil(() => Get<Button>(form, "立即运行按钮").Visible);
+            return form;
         }
 
         private static 初始窗口 Shown()
@@ -153,6 +217,73 @@ namespace 蓝泡电竞加速器云安装程序.Tests
             var form = Shown();
             Raise(Get<PictureBox>(form, "图片关闭按钮"), "OnClick");
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void FastInstall_DownloadsUnpacksMakesTheShortcutsAndUninstallDataThenOffersRunNow()
+        {
+            using (var form = Installed(out var folder))
+            {
+                Assert.True(File.Exists(Path.Combine(folder, "calvodex.exe")));
+                Assert.True(File.Exists(Path.Combine(folder, "uninst.exe")));
+                var home = Get<string>(form, "本地路径");
+                var desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+                var startMenu = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu);
+                Assert.Equal(new[] { home, startMenu + @"\Programs\蓝泡电竞加速器", desktop + @"\蓝泡电竞加速器.lnk", "calvodex.exe" },
+                    File.ReadAllLines(Path.Combine(folder, "Uninstall.dat"), Encoding.GetEncoding("GBK")));
+                Assert.Equal(home + "calvodex.exe", File.ReadAllLines(Path.Combine(desktop, "蓝泡电竞加速器.lnk"))[0]);
+                Assert.Equal("安装完成!", Get<Label>(form, "下载进度标签").Text);
+            }
+        }
+
+        [Fact]
+        public void FastInstall_RefusesWithoutTheAgreementTicked()
+        {
+            var before = requests;
+            using (var form = ReadyToInstall(out var folder))
+            {
+                string caption = null;
+                Answer(dialog => { caption = dialog.Text; dialog.Close(); });
+                Raise(Get<Button>(form, "极速安装按钮"), "OnClick");
+                Assert.Equal("提醒", caption);
+                Assert.Equal(before, requests);
+                Assert.False(Directory.Exists(folder));
+                Assert.True(Get<Button>(form, "极速安装按钮").Visible);
+                Assert.True(Get<Label>(form, "路径标签").Visible);
+            }
+        }
+
+        [Fact]
+        public void FastInstall_StopsWithAMessageWhenTheServerGivesNoSize()
+        {
+            var whole = package;
+            package = new byte[0];
+            try
+            {
+                var before = requests;
+                using (var form = ReadyToInstall(out var folder))
+                {
+                    var shown = false;
+                    Answer(dialog => { shown = true; dialog.Close(); });
+                    Raise(Get<PictureBox>(form, "图片选择框"), "OnClick");
+                    Raise(Get<Button>(form, "极速安装按钮"), "OnClick");
+                    PumpUntil(() => shown);
+                    Assert.Equal(before + 1, requests);
+                    Assert.False(File.Exists(Path.Combine(folder, "daldatia.zip")));
+                }
+            }
+            finally
+            {
+                package = whole;
+            }
+        }
+
+        [Fact]
+        public void RunNow_StartsTheInstalledProgramAndClosesTheInstaller()
+        {
+            var form = Installed(out var folder);
+            Raise(Get<Button>(form, "立即运行按钮"), "OnClick");
+            PumpUntil(() => File.Exists(Path.Combine(folder, "calvodex.started")) && form.IsDisposed);
         }
     }
 }
