@@ -285,5 +285,16 @@ namespace 蓝泡电竞加速器云安装程序.Tests
             Raise(Get<Button>(form, "立即运行按钮"), "OnClick");
             PumpUntil(() => File.Exists(Path.Combine(folder, "calvodex.started")) && form.IsDisposed);
         }
+
+        [Fact]
+        public void RunNow_ShowsAnErrorBoxWhenTheProgramIsMissingAndStillCloses()
+        {
+            var form = ReadyToInstall(out _);
+            string caption = null;
+            Answer(dialog => { caption = dialog.Text; dialog.Close(); });
+            Raise(Get<Button>(form, "立即运行按钮"), "OnClick");
+            PumpUntil(() => caption != null && form.IsDisposed);
+            Assert.Equal("错误", caption);
+        }
     }
 }
