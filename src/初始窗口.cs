@@ -370,8 +370,8 @@ namespace 蓝泡电竞加速器云安装程序
                         System.Windows.Forms.MessageBox.Show($"无法启动程序：{ex.Message}", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }));
                 }
-                Close();
             });
+            Close();
         }
 
         public async void 解压开始头(string zipFilePath, string extractPath)

@@ -282,8 +282,17 @@ namespace 蓝泡电竞加速器云安装程序.Tests
         public void RunNow_StartsTheInstalledProgramAndClosesTheInstaller()
         {
             var form = Installed(out var folder);
-            Raise(Get<Button>(form, "立即运行按钮"), "OnClick");
-            PumpUntil(() => File.Exists(Path.Combine(folder, "calvodex.started")) && form.IsDisposed);
+            // As on Windows, a control touched from another thread than its own throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Raise(Get<Button>(form, "立即运行按钮"), "OnClick");
+                PumpUntil(() => File.Exists(Path.Combine(folder, "calvodex.started")) && form.IsDisposed);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
