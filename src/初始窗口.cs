@@ -279,56 +279,76 @@ namespace 蓝泡电竞加速器云安装程序
                 极速安装按钮.Visible = false;
                 string url = 软件压缩包下载URL;
                 string savePath = 本地路径和压缩包文件名;
-                using (HttpClient httpClient = new HttpClient())
+                try
                 {
-                    // 发送HEAD请求获取文件大小
-                    var request = new HttpRequestMessage(HttpMethod.Head, url);
-                    var response = await httpClient.SendAsync(request);
-                    response.EnsureSuccessStatusCode();
-
-                    long totalBytes = response.Content.Headers.ContentLength ?? 0;
-                    if (totalBytes == 0)
+                    using (HttpClient httpClient = new HttpClient())
                     {
-                        MessageBox.Show("无法获取文件大小！");
-                        return;
-                    }
+                        // 发送HEAD请求获取文件大小
+                        var request = new HttpRequestMessage(HttpMethod.Head, url);
+                        var response = await httpClient.SendAsync(request);
+                        response.EnsureSuccessStatusCode();
 
-                    安装下载进度条.Value = 0;
-                    安装下载进度条.Maximum = 100;
-                    下载进度标签.Text = "正在通过云安装中 · 请耐心等待!";
-                    // 发送GET请求下载文件
-                    using (Stream downloadStream = await httpClient.GetStreamAsync(url))
-                    using (FileStream fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write, FileShare.None, 81920, true))
-                    {
-                        byte[] buffer = new byte[81920];
-                        long totalBytesRead = 0;
-                        int bytesRead;
-
-                        while ((bytesRead = await downloadStream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                        long totalBytes = response.Content.Headers.ContentLength ?? 0;
+                        if (totalBytes == 0)
                         {
-                            await fileStream.WriteAsync(buffer, 0, bytesRead);
-                            totalBytesRead += bytesRead;
-
-                            double percentComplete = (totalBytesRead / (double)totalBytes) * 100;
-
-                            安装下载进度条.Value = (int)percentComplete;
-                            下载进度标签.Text = $"正在通过云安装中 {(int)percentComplete}% · 请耐心等待!";
+                            MessageBox.Show("无法获取文件大小！");
+                            return;
                         }
+
+                        安装下载进度条.Value = 0;
+                        安装下载进度条.Maximum = 100;
+                        下载进度标签.Text = "正在通过云安装中 · 请耐心等待!";
+                        // 发送GET请求下载文件
+                        using (Stream downloadStream = await httpClient.GetStreamAsync(url))
+                        using (FileStream fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write, FileShare.None, 81920, true))
+                        {
+                            byte[] buffer = new byte[81920];
+                            long totalBytesRead = 0;
+                            int bytesRead;
+
+                            while ((bytesRead = await downloadStream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                            {
+                                await fileStream.WriteAsync(buffer, 0, bytesRead);
+                                totalBytesRead += bytesRead;
+
+                                double percentComplete = (totalBytesRead / (double)totalBytes) * 100;
+
+                                安装下载进度条.Value = (int)percentComplete;
+                                下载进度标签.Text = $"正在通过云安装中 {(int)percentComplete}% · 请耐心等待!";
+                            }
+                        }
+                        下载进度标签.Text = "更新完成!正在安装请稍等!";
                     }
-                    下载进度标签.Text = "更新完成!正在安装请稍等!";
+                    if (下载进度标签.Text == "更新完成!正在安装请稍等!")
+                    {
+                        await 解压开始头(本地路径和压缩包文件名, 本地路径);
+                        创建图标子代码();
+                        创建主程序和卸载程序的快捷方式到开始菜单();
+                        写到应用配置项2();
+                        下载进度标签.Text = "安装完成!";
+                        下载进度标签.Top = 300;
+                        安装下载进度条.Visible = false;
+                        极速安装按钮.Visible = false;
+                        立即运行按钮.Visible = true;
+                    }
                 }
-                if (下载进度标签.Text == "更新完成!正在安装请稍等!")
+                catch (Exception ex)
                 {
-                    解压开始头(本地路径和压缩包文件名, 本地路径);
-                    await Task.Delay(2000);
-                    创建图标子代码();
-                    创建主程序和卸载程序的快捷方式到开始菜单();
-                    写到应用配置项2();
-                    下载进度标签.Text = "安装完成!";
-                    下载进度标签.Top = 300;
-                    安装下载进度条.Visible = false;
-                    极速安装按钮.Visible = false;
-                    立即运行按钮.Visible = true;
+                    MessageBox.Show("安装时发生错误: " + ex.Message);
+                }
+                finally
+                {
+                    // 没有装完时恢复安装选项，以便重新安装
+                    if (!立即运行按钮.Visible)
+                    {
+                        图片选择框.Visible = true;
+                        使用协议标签.Visible = true;
+                        路径标签.Visible = true;
+                        浏览按钮.Visible = true;
+                        安装位置标签.Visible = true;
+                        安装下载进度条.Visible = false;
+                        极速安装按钮.Visible = true;
+                    }
                 }
             }
             else
@@ -374,7 +394,7 @@ namespace 蓝泡电竞加速器云安装程序
             Close();
         }
 
-        public async void 解压开始头(string zipFilePath, string extractPath)
+        public async Task 解压开始头(string zipFilePath, string extractPath)
         {
             解压结束标记 = 解压结束尾(zipFilePath, extractPath);
             await 解压结束标记;

@@ -55,6 +55,7 @@ namespace 蓝泡电竞加速器云安装程序.Tests
         }
 
         private static int requests;
+        private static int status = 200;
         private static byte[] package = Package();
 
         // A download server of the test's own, on 127.0.0.1 where the tests' App.config points the download,
@@ -70,6 +71,7 @@ namespace 蓝泡电竞加速器云安装程序.Tests
                 {
                     var context = listener.GetContext();
                     Interlocked.Increment(ref requests);
+                    context.Response.StatusCode = status;
                     context.Response.ContentLength64 = package.Length;
                     if (context.Request.HttpMethod != "HEAD")
                     {
@@ -274,6 +276,35 @@ namespace 蓝泡电竞加速器云安装程序.Tests
             }
             finally
             {
+                package = whole;
+            }
+        }
+
+        [Fact]
+        public void FastInstall_ShowsTheErrorAndOffersTheInstallAgainWhenTheDownloadOrTheUnpackFails()
+        {
+            var whole = package;
+            try
+            {
+                foreach (var (code, body) in new[] { (404, whole), (200, Encoding.ASCII.GetBytes("not a zip")) })
+                {
+                    status = code;
+                    package = body;
+                    using (var form = ReadyToInstall(out _))
+                    {
+                        var shown = false;
+                        Answer(dialog => { shown = true; dialog.Close(); });
+                        Raise(Get<PictureBox>(form, "图片选择框"), "OnClick");
+                        Raise(Get<Button>(form, "极速安装按钮"), "OnClick");
+                        PumpUntil(() => shown && Get<Button>(form, "极速安装按钮").Visible);
+                        Assert.True(Get<Label>(form, "路径标签").Visible);
+                        Assert.False(Get<Button>(form, "立即运行按钮").Visible);
+                    }
+                }
+            }
+            finally
+            {
+                status = 200;
                 package = whole;
             }
         }
