@@ -9,12 +9,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using System.Windows;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WshShell = IWshRuntimeLibrary.WshShell;
 using IWshShortcut = IWshRuntimeLibrary.IWshShortcut;
-using static System.Runtime.CompilerServices.RuntimeHelpers;
 
 namespace 蓝泡电竞加速器云安装程序
 {
