@@ -492,7 +492,7 @@ namespace 蓝泡电竞加速器云安装程序
 
         private void 创建主程序和卸载程序的快捷方式到开始菜单()
         {
-            string 程序析构函数 = 本地路径和主程序文件名;
+            string exePath = 本地路径和主程序文件名;
             string exePath2 = 本地路径和卸载程序文件名;
             string shortcutName = 创建的桌面快捷方式名称;
             string startMenuPath = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + @"\Programs\";
@@ -504,10 +504,10 @@ namespace 蓝泡电竞加速器云安装程序
             IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(startMenuPath + shortcutName + ".lnk");
 
             // 设置快捷方式的属性
-            shortcut.TargetPath = 程序析构函数;
+            shortcut.TargetPath = exePath;
             shortcut.Description = "我的应用程序";
-            shortcut.WorkingDirectory = Path.GetDirectoryName(程序析构函数);
-            shortcut.IconLocation = 程序析构函数;
+            shortcut.WorkingDirectory = Path.GetDirectoryName(exePath);
+            shortcut.IconLocation = exePath;
             // 保存快捷方式
             shortcut.Save();
 
@@ -536,10 +536,10 @@ namespace 蓝泡电竞加速器云安装程序
             IWshShortcut shortcut3 = (IWshShortcut)shell.CreateShortcut(startMenuPath + shortcutName + @"\" + shortcutName + ".lnk");
 
             // 设置快捷方式的属性
-            shortcut3.TargetPath = 程序析构函数;
+            shortcut3.TargetPath = exePath;
             shortcut3.Description = "目录里我的应用程序";
-            shortcut3.WorkingDirectory = Path.GetDirectoryName(程序析构函数);
-            shortcut3.IconLocation = 程序析构函数;
+            shortcut3.WorkingDirectory = Path.GetDirectoryName(exePath);
+            shortcut3.IconLocation = exePath;
             // 保存快捷方式
             shortcut3.Save();
         }
