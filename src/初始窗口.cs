@@ -198,9 +198,8 @@ namespace 蓝泡电竞加速器云安装程序
                     folderPath = folderPath + @"\";
                     if (folderPath.Contains(@"\\"))
                     {
-                        string inputString = folderPath;
-                        int index = inputString.IndexOf('\\'); // 注意转义字符
-                        string result = (index == -1) ? "" : inputString.Substring(0, index);
+                        int index = folderPath.IndexOf('\\'); // 注意转义字符
+                        string result = (index == -1) ? "" : folderPath.Substring(0, index);
 
                         路径标签.Text = result + @"\" + 创建的桌面快捷方式名称 + @"\";
                         本地路径 = 路径标签.Text;
